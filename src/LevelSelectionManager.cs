@@ -74,6 +74,10 @@ public class LevelSelectionManager : MonoBehaviour
             unlockAllLevelsBtn.SetActive(false);
         }
         StaticVariables.mCurrentScene = e_SCENE_STATE.LevelSelection;
+        if (!PlayerPrefs.HasKey(StaticVariables.sv_LevelSelectionArray))
+        {
+            PlayerPrefs.SetString(StaticVariables.sv_LevelSelectionArray, "1" + new string('0', 19));
+        }
  
         // The panel slides in at once; the other buttons follow after this 0.5 second delay.
         StartCoroutine (UiAllIn(0.5f));
@@ -287,19 +291,23 @@ public class LevelSelectionManager : MonoBehaviour
             return;
 
         mb_userLevelSwipe = false;
+        mImg_badge.gameObject.SetActive(false);
         // The key is 1-based: swipe index 0 reads the stars saved for level 1. A stored 0 or a
         // missing key shows no badge.
         switch (PlayerPrefs.GetInt(StaticVariables._levelStarsData +(SwipeControl.mee.currentValue+1) ))
         {
             case 1:
+                mImg_badge.sprite = sprite_bronze;
                 BadgeEffect();
                 break;
 
             case 2:
+                mImg_badge.sprite = sprite_silver;
                 BadgeEffect();
                 break;
 
             case 3:
+                mImg_badge.sprite = sprite_gold;
                 BadgeEffect();
                 break;
         }
@@ -309,6 +317,9 @@ public class LevelSelectionManager : MonoBehaviour
 
     public void BadgeEffect()
     {
+        mImg_badge.gameObject.SetActive(true);
+        mImg_badge.transform.localScale = Vector3.zero;
+        iTween.ScaleTo(mImg_badge.gameObject, iTween.Hash("Scale", Vector3.one, "time", 1f, "easetype", iTween.EaseType.easeOutElastic));
     }
 
     public void ButtonUnlockAnim()

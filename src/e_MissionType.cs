@@ -1,0 +1,4 @@
+public enum e_MissionType
+{
+    Parking
+}
