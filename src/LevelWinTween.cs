@@ -57,10 +57,10 @@ public class LevelWinTween : MonoBehaviour
         // Fade needs this Image; calling Fade before Start has run would fail.
         mImg_alpha = this.gameObject.GetComponent<Image>();
     }
-    void ScoreUpdater(int x)
+    void ScoreUpdater(float x)
     {
-        // The tween passes whole numbers, so fractional play time is cut off in the display.
-        LevelCompleteText.text = x.ToString();
+        // The tween passes fractional values; the display shows the whole seconds.
+        LevelCompleteText.text = ((int)x).ToString();
     }
     public IEnumerator Badge(int _badgeGive, float _delay)
     {

@@ -205,9 +205,9 @@ public class UIHandler : MonoBehaviour
     /// <summary>
     /// Invoked on every tween update, so RunActions is called repeatedly during a single count-up.
     /// </summary>
-    void ShowCashText(int _value)
+    void ShowCashText(float _value)
     {
-        mtext_cashEarned.text = _value.ToString();
+        mtext_cashEarned.text = ((int)_value).ToString();
         AdManager.instance.RunActions(AdManager.PageType.LC, StaticVariables.sv_ilevelSelected, PlayerPrefs.GetInt(StaticVariables.sv_iprefMoneyEarned));
         Debug.Log("show cash text:::");
     }

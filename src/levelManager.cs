@@ -28,7 +28,7 @@ public class LevelManager : MonoBehaviour
     }
     void OnDisable()
     {
-        if (staticscript != null)
+        if (staticscript == this)
             staticscript = null;
     }
 

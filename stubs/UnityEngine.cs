@@ -79,15 +79,13 @@ namespace UnityEngine
                 if (m == null) continue;
                 got = true;
                 var p = m.GetParameters();
-                m.Invoke(c, BindingFlags.DoNotWrapExceptions, null, p.Length == 0 ? null : new[] { Arg(p[0].ParameterType, value) }, null);
+                // As the engine does, a value that does not fit the parameter's type is not delivered.
+                if (p.Length == 1 && value != null && !p[0].ParameterType.IsInstanceOfType(value))
+                    Debug.Log($"Failed to call function {method} of class {c.GetType().Name}: {value.GetType().Name} does not fit {p[0].ParameterType.Name}");
+                else m.Invoke(c, BindingFlags.DoNotWrapExceptions, null, p.Length == 0 ? null : new[] { value }, null);
             }
             return got;
         }
-
-        // Whole-number parameters get the whole part of a fractional value.
-        static object Arg(Type type, object value) =>
-            value == null || type.IsInstanceOfType(value) ? value
-            : type == typeof(int) ? (int)Convert.ToDouble(value) : Convert.ChangeType(value, type);
     }
 
     public class Component : Object
