@@ -26,7 +26,7 @@ public class GameManager : MonoBehaviour
 
     void OnDisable()
     {
-        if (staticscript != null)
+        if (staticscript == this)
             staticscript = null;
     }
 

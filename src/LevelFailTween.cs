@@ -23,7 +23,7 @@ public class LevelFailTween : MonoBehaviour
     }
     void OnDisable()
     {
-        if (staticscript != null)
+        if (staticscript == this)
             staticscript = null;
     }
 

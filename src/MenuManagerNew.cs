@@ -15,7 +15,7 @@ public class MenuManagerNew : MonoBehaviour
 
     void OnDisable()
     {
-        if (staticscript != null)
+        if (staticscript == this)
             staticscript = null;
     }
 

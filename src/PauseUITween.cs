@@ -23,7 +23,7 @@ public class PauseUITween : MonoBehaviour
     }
     void OnDisable()
     {
-        if (staticscript != null)
+        if (staticscript == this)
             staticscript = null;
     }
 

@@ -19,7 +19,7 @@ public class PlayerManager : MonoBehaviour
 
     void OnDisable()
     {
-        if (staticscript != null)
+        if (staticscript == this)
             staticscript = null;
     }
 
