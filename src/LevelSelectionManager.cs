@@ -294,7 +294,7 @@ public class LevelSelectionManager : MonoBehaviour
         mImg_badge.gameObject.SetActive(false);
         // The key is 1-based: swipe index 0 reads the stars saved for level 1. A stored 0 or a
         // missing key shows no badge.
-        switch (PlayerPrefs.GetInt(StaticVariables._levelStarsData +(SwipeControl.mee.currentValue+1) ))
+        switch (PlayerPrefs.GetInt(StaticVariables._levelStarsData +(SwipeControl.Instance.currentValue+1) ))
         {
             case 1:
                 mImg_badge.sprite = sprite_bronze;

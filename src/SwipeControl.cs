@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class SwipeControl : MonoBehaviour
 {
-    public static SwipeControl mee;
+    public static SwipeControl Instance;
     /// <summary>The shown level, from 0.</summary>
     public int currentValue;
 
@@ -14,7 +14,7 @@ public class SwipeControl : MonoBehaviour
 
     void Awake()
     {
-        mee = this;
+        Instance = this;
     }
 
     void Start()
