@@ -62,15 +62,15 @@ public class UIHandler : MonoBehaviour
 
         if (_starValue == 1)
         {
-            _cashValue = (int)(500 + (125 * StaticVariables.sv_ilevelSelected));
+            _cashValue = 500 + (125 * StaticVariables.sv_ilevelSelected);
         }
         else if (_starValue == 2)
         {
-            _cashValue = (int)(500 + (275 * StaticVariables.sv_ilevelSelected));
+            _cashValue = 500 + (275 * StaticVariables.sv_ilevelSelected);
         }
         else if (_starValue == 3)
         {
-            _cashValue = (int)(500 + (425 * StaticVariables.sv_ilevelSelected));
+            _cashValue = 500 + (425 * StaticVariables.sv_ilevelSelected);
         }
         // Coins are saved to the total right away, before the count-up shows them.
         PlayerPrefs.SetInt(StaticVariables.sv_iprefMoneyEarned, (PlayerPrefs.GetInt(StaticVariables.sv_iprefMoneyEarned) + _cashValue));
@@ -93,15 +93,15 @@ public class UIHandler : MonoBehaviour
 
         if (_starValue == 1)
         {
-            _cashValue = (int)(500 + (125 * StaticVariables.sv_ilevelSelected));
+            _cashValue = 500 + (125 * StaticVariables.sv_ilevelSelected);
         }
         else if (_starValue == 2)
         {
-            _cashValue = (int)(500 + (275 * StaticVariables.sv_ilevelSelected));
+            _cashValue = 500 + (275 * StaticVariables.sv_ilevelSelected);
         }
         else if (_starValue == 3)
         {
-            _cashValue = (int)(500 + (425 * StaticVariables.sv_ilevelSelected));
+            _cashValue = 500 + (425 * StaticVariables.sv_ilevelSelected);
         }
         PlayerPrefs.SetInt(StaticVariables.sv_iprefMoneyEarned, (PlayerPrefs.GetInt(StaticVariables.sv_iprefMoneyEarned) + _cashValue));
         CashTextTween(_cashValue);
